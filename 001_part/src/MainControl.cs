@@ -337,6 +337,16 @@ public class MainControl : MonoBehaviour
         loading.SetActive(false);
     }
 
+    public virtual void mostraCargandoSp()
+    {
+        cargando_txt.SetActive(true);
+    }
+
+    public virtual void amagaCargandoSp()
+    {
+        cargando_txt.SetActive(false);
+    }
+
     public virtual void resets()
     {
     }
