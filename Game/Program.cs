@@ -40,6 +40,7 @@ public static class Program
         new GameObject("offGameMusic").AddComponent<AudioSource>();
         new GameObject("Fondo_carga");
         new GameObject("cargando_sp");
+        Menus.Register();
         Player.Frame();
         Player.Frame();
     }

@@ -44,6 +44,16 @@ namespace UnityStandIn
         {
             Time.deltaTime = Step * Time.timeScale;
             Time.time += Time.deltaTime;
+            RunStarts();
+            foreach (var b in behaviours.Where(b => b.started).ToList()) if (Live(b)) Call(b, "Update", null);
+            foreach (var co in coroutines.ToList()) Tick(co);
+            foreach (var b in behaviours.Where(b => b.started).ToList()) if (Live(b)) Call(b, "LateUpdate", null);
+            Input.pressed.Clear();
+            if (pendingLevel != null) LoadLevel();
+        }
+
+        static void RunStarts()
+        {
             for (bool any = true; any;)
             {
                 any = false;
@@ -53,13 +63,9 @@ namespace UnityStandIn
                     if (Call(b, "Start", null) is IEnumerator routine) StartCoroutine(b, routine);
                 }
             }
-            foreach (var b in behaviours.Where(b => b.started).ToList()) if (Live(b)) Call(b, "Update", null);
-            foreach (var co in coroutines.ToList()) Tick(co);
-            foreach (var b in behaviours.Where(b => b.started).ToList()) if (Live(b)) Call(b, "LateUpdate", null);
-            Input.pressed.Clear();
-            if (pendingLevel != null) LoadLevel();
         }
 
+        // The new level's objects are built and started at the end of the frame that asked for it.
         static void LoadLevel()
         {
             string level = pendingLevel;
@@ -67,6 +73,7 @@ namespace UnityStandIn
             foreach (var root in objects.Where(g => g.transform.parent == null && !g.keep).ToList()) Destroy(root);
             if (Levels.TryGetValue(level, out Action build)) build();
             else Console.WriteLine("Level " + level + " has no builder yet");
+            RunStarts();
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -204,7 +211,7 @@ namespace UnityStandIn
                 for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (f.IsNotSerialized) continue;
+                        if (f.Attributes.HasFlag(FieldAttributes.NotSerialized)) continue;
                         object v = f.GetValue(from);
                         f.SetValue(to, v != null && map.TryGetValue(v, out object mapped) ? mapped : v);
                     }

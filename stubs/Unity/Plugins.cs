@@ -92,9 +92,9 @@ public class iTween : MonoBehaviour
 
 public class tk2dSpriteCollectionData
 {
-    public readonly string[] spriteNames;
+    public readonly System.Collections.Generic.List<string> spriteNames;
 
-    public tk2dSpriteCollectionData(params string[] spriteNames) { this.spriteNames = spriteNames; }
+    public tk2dSpriteCollectionData(params string[] spriteNames) { this.spriteNames = spriteNames.ToList(); }
 }
 
 public class tk2dSprite : MonoBehaviour
@@ -103,10 +103,10 @@ public class tk2dSprite : MonoBehaviour
     public int spriteId;
 
     // The index of the name in the sprite collection, -1 where the collection lacks it.
-    public int GetSpriteIdByName(string spriteName) => Collection == null ? -1 : System.Array.IndexOf(Collection.spriteNames, spriteName);
+    public int GetSpriteIdByName(string spriteName) => Collection == null ? -1 : Collection.spriteNames.IndexOf(spriteName);
 
     internal override string Describe() =>
-        "sprite " + (Collection != null && spriteId >= 0 && spriteId < Collection.spriteNames.Length ? Collection.spriteNames[spriteId] : "none");
+        "sprite " + (Collection != null && spriteId >= 0 && spriteId < Collection.spriteNames.Count ? Collection.spriteNames[spriteId] : "none");
 }
 
 public class tk2dSpriteAnimationClip
