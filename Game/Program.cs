@@ -41,6 +41,7 @@ public static class Program
         new GameObject("Fondo_carga");
         new GameObject("cargando_sp");
         Menus.Register();
+        Ingame.Register();
         Player.Frame();
         Player.Frame();
     }

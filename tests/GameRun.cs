@@ -34,12 +34,34 @@ public sealed class GameRun : IDisposable
         return output.ToString().Substring(from);
     }
 
+    public static GameObject Runner => GameObject.Find("caracter_cont");
+
+    // Plays from the main menu into the given level, until the runner runs.
+    public string StartLevel(int level) =>
+        Do("click continuar_bt", "click continuarSelect_bt", "click pantalla" + level, "click continuarIngame_bt", "wait 7.2");
+
+    public static void Place(float x, float z)
+    {
+        Runner.transform.position = new Vector3(x, Runner.transform.position.y, z);
+        var body = Runner.GetComponent<Rigidbody>();
+        body.velocity = new Vector3(0, 0, body.velocity.z);
+    }
+
+    // Runs frames until the condition holds, for at most the given game time.
+    public string Until(System.Func<bool> condition, float seconds = 10)
+    {
+        var log = new System.Text.StringBuilder();
+        for (float t = 0; t < seconds && !condition(); t += Player.Step) log.Append(Do(""));
+        Assert.True(condition());
+        return log.ToString();
+    }
+
     public string Show(string name) => Do("show " + name).Split('\n').First(l => l.StartsWith(name + ": ") || l.StartsWith("No active"));
 
     public void Dispose()
     {
         Console.SetOut(console);
         File.Delete(PlayerPrefs.FilePath);
-        Assert.Empty(Player.Errors);
+        Assert.Equal("", string.Join("\n", Player.Errors));
     }
 }

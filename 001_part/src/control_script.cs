@@ -177,6 +177,7 @@ public partial class control_script : MonoBehaviour
 		// guante_sin.
 		bonusAgafats = 1;
 		gestionarBonusSp(bonusAgafats);
+		spriteRotar = GameObject.Find("rotar_sp");
 		amagaRotar();
 		cam3d = GameObject.Find("cam");
 		ingame_Ui_menu = GameObject.Find("ingame_Ui_menu");
@@ -646,12 +647,12 @@ public partial class control_script : MonoBehaviour
 	
 	public virtual void  mostraRotar (  )
 	{
-		
+		spriteRotar.SetActive(true);
 	}
 	
 	public virtual void  amagaRotar (  )
 	{
-		
+		spriteRotar.SetActive(false);
 	}
 	
 	/// <summary>

@@ -31,6 +31,7 @@ namespace UnityStandIn
             Levels.Clear();
             Input.held.Clear();
             Input.pressed.Clear();
+            UnityEngine.Physics.touching.Clear();
             pendingLevel = null;
             hovered = null;
             Time.timeScale = 1;
@@ -45,6 +46,7 @@ namespace UnityStandIn
             Time.deltaTime = Step * Time.timeScale;
             Time.time += Time.deltaTime;
             RunStarts();
+            UnityEngine.Physics.Step();
             foreach (var b in behaviours.Where(b => b.started).ToList()) if (Live(b)) Call(b, "Update", null);
             foreach (var co in coroutines.ToList()) Tick(co);
             foreach (var b in behaviours.Where(b => b.started).ToList()) if (Live(b)) Call(b, "LateUpdate", null);
