@@ -138,15 +138,16 @@ public class IngameTests
         run.StartLevel(1);
         PickBonus(run);
         string log = run.Until(() => Caracter.choques_cntr > 0);
-        GameObject rival = Caracter.rivalActiu;
-        log += run.Do("wait 0.5");
         Assert.Contains("unlock_el_muro", log);
-        Assert.Contains("Renderer on", run.Show("destructor_sp"));
+        Assert.Contains("Renderer on", UnityStandIn.Player.Show(GameObject.Find("destructor_sp")));
+        Assert.Contains("sprite guante_sin", UnityStandIn.Player.Show(GameObject.Find("guante1")));
+        // The smashed rival loses its box, falls, and goes.
+        GameObject rival = Object.FindObjectsOfType(typeof(malos_scr)).Select(m => ((malos_scr)m).gameObject)
+            .Single(m => m.transform.FindChild("Badplayer").GetComponent<Collider>() == null);
         Assert.Contains("Animation caiguda", UnityStandIn.Player.Show(rival.transform.FindChild("Badplayer").gameObject));
-        Assert.Contains("sprite guante_sin", run.Show("guante1"));
         Assert.False(Caracter.mort);
-        run.Do("wait 1.5");
-        Assert.Null(GameObject.FindObjectsOfType(typeof(malos_scr)).FirstOrDefault(m => ((malos_scr)m).gameObject == rival));
+        run.Do("wait 1.6");
+        Assert.DoesNotContain(Object.FindObjectsOfType(typeof(malos_scr)), m => ((malos_scr)m).gameObject == rival);
     }
 
     // Places the runner past the last row, so that it reaches the touchdown zone, and waits for the
