@@ -56,6 +56,8 @@ public class IngameTests
         string log = run.Do("wait 9");
         Assert.Contains("ExternalCall finPartidaMuerto", log);
         Assert.True(Caracter.mort);
+        Assert.Equal(0, Caracter.rivalActiu.transform.position.x);
+        Assert.Equal("contMoure_0", Caracter.rivalActiu.transform.parent.name);
         Assert.Contains("Animation caiguda", run.Show("caracter"));
         Assert.Contains("Animation risa", Player(GameObject.Find("contMoure_0")));
         Assert.Contains("menuBad: active | position (0, -350, 0)", run.Show("menuBad"));
@@ -230,6 +232,26 @@ public class IngameTests
         Assert.Contains("NIVELL  2", run.Do("click repetirBad_bt", "wait 13"));
         run.Do("click menuBad_bt");
         Assert.Contains("sprite pant_2_on", run.Show("pantalla2"));
+    }
+
+    [Fact]
+    public void WallAndSpinAchievementsCountTheirCalls()
+    {
+        using var run = new GameRun();
+        run.StartLevel(1);
+        var control = GameObject.Find("inGameController").GetComponent<control_script>();
+        int from = run.Log.Length;
+        for (int i = 0; i < 3; i++)
+        {
+            control.logroMuro();
+            Caracter.logroRotar();
+        }
+        control.setBonus();
+        control.logroSinAyuda();
+        string log = run.Log.Substring(from);
+        foreach (string stat in new[] { "unlock_el_muro", "unlock_demolition_man", "unlock_por_los_pelos", "unlock_twister_man" })
+            Assert.Single(log.Split('\n'), l => l.Trim() == stat);
+        Assert.DoesNotContain("unlock_sin_ayudas", log);
     }
 
     static string Player(GameObject row) => string.Join(" ", row.transform.Cast<Transform>().Where(t => t.name == "malo")

@@ -120,7 +120,10 @@ public class MenuTests
     public void VersusShowsBothTeamsThenAsksForTheLevel()
     {
         using var run = new GameRun(("PantallesPasades", 9));
-        run.Do("click continuar_bt", "click perso2", "click continuarSelect_bt", "click pantalla4", "click continuarIngame_bt", "wait 1");
+        run.Do("click continuar_bt", "click perso2", "click continuarSelect_bt", "click pantalla4", "click continuarIngame_bt");
+        run.Main.amagaCargandoSp();
+        run.Do("wait 1");
+        Assert.Contains("No active object", run.Show("cargando_sp"));
         Assert.Contains("sprite lobos", run.Show("teuEquip_sp"));
         Assert.Contains("sprite 04", run.Show("titolvsNum_sp"));
         Assert.Contains("No active object", run.Show("titolFinal"));

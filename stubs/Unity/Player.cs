@@ -247,8 +247,8 @@ namespace UnityStandIn
             if (cmd == "quit") return false;
             if (cmd == "wait")
             {
-                int frames = (int)Math.Round(double.Parse(arg, CultureInfo.InvariantCulture) / Step);
-                for (int i = 0; i < frames; i++) Frame();
+                if (!double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds)) Console.WriteLine("Not a number of seconds: " + arg);
+                for (int i = 0; i < Math.Round(seconds / Step); i++) Frame();
                 return true;
             }
             if (cmd == "down" || cmd == "up" || cmd == "press")
@@ -261,7 +261,8 @@ namespace UnityStandIn
                 return true;
             }
             GameObject target = arg == null ? null : GameObject.Find(arg);
-            if (target == null) Console.WriteLine("No active object " + arg);
+            if (!new[] { "click", "hover", "send", "show" }.Contains(cmd)) Console.WriteLine("Unknown command " + cmd);
+            else if (target == null) Console.WriteLine("No active object " + arg);
             else if (cmd == "click" || cmd == "hover")
             {
                 if (hovered != target)
@@ -273,8 +274,7 @@ namespace UnityStandIn
                 if (cmd == "click") Send(target, "OnMouseDown", null, false);
             }
             else if (cmd == "send") Send(target, w.Length > 2 ? w[2] : null, w.Length > 3 ? string.Join(" ", w.Skip(3)) : null, true);
-            else if (cmd == "show") Console.WriteLine(Show(target));
-            else Console.WriteLine("Unknown command " + cmd);
+            else Console.WriteLine(Show(target));
             Frame();
             return true;
         }
