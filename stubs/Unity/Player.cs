@@ -204,7 +204,7 @@ namespace UnityStandIn
         internal static Object Clone(Object original)
         {
             if (original is Component c) return ((GameObject)Clone(c.gameObject)).GetComponent(c.GetType());
-            if (!(original is GameObject source)) return (Object)original.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+            var source = (GameObject)original;
             var map = new Dictionary<object, object>();
             var pending = new List<(Component from, Component to)>();
             GameObject copy = CopyTree(source, null, map, pending);
