@@ -50,8 +50,6 @@ namespace UnityEngine
         public float volume = 1;
         [NonSerialized] bool playing;
 
-        public bool isPlaying => playing;
-
         public void Play() => playing = true;
 
         public void Stop() => playing = false;

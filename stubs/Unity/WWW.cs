@@ -17,9 +17,5 @@ namespace UnityEngine
         }
 
         public bool isDone => request.IsCompleted;
-
-        public string text => request.IsCompletedSuccessfully ? request.Result : null;
-
-        public string error => request.IsFaulted ? request.Exception.GetBaseException().Message : null;
     }
 }
