@@ -41,8 +41,14 @@ public static class Ingame
 
         var runner = Make("caracter_cont", null, 0, 0, TouchDown - Track);
         runner.AddComponent<caracter_scr>();
-        runner.AddComponent<Rigidbody>().mass = 500;
+        // Mass 100: one frame of steering (fuerzaGiro x the 0.02 s step / mass) then equals one frame
+        // of drift back to the centre (velTornada), so a hole a few lanes away can be reached in time.
+        runner.AddComponent<Rigidbody>().mass = 100;
         Box(runner, 4, 10, 4, trigger: false);
+        // The field's edges, solid and named "fora", along the whole track. Their inner faces at x ±62
+        // let the runner (box ±2) stand in an outer lane (±56) but not pass beside an outer rival (box ±3).
+        foreach (int side in new[] { -1, 1 })
+            Box(Make("fora", null, side * 67, 0, TouchDown - Track / 2), 10, 10, Track + 400, trigger: false);
         Make("caracter", runner).AddComponent<Animation>();
         Make("pilota", runner, 1, 2).AddComponent<Renderer>();
 

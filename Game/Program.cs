@@ -37,7 +37,7 @@ public static class Program
             "destructor_snd", "caida_snd" })
             Scene.Make(sound, sounds).AddComponent<AudioSource>();
         new GameObject("inGameMusic").AddComponent<AudioSource>();
-        new GameObject("offGameMusic").AddComponent<AudioSource>();
+        new GameObject("offGameMusic").AddComponent<AudioSource>().Play(); // play on awake in the scene
         new GameObject("Fondo_carga");
         new GameObject("cargando_sp");
         Menus.Register();

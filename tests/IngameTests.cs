@@ -42,9 +42,13 @@ public class IngameTests
         float run1 = GameRun.Runner.transform.position.z + 965.5f;
         Assert.Equal(run1 / 1960, GameObject.Find("barraVerda").transform.localScale.x, 2);
         Assert.Contains("sprite " + Mathf.Round(Mathf.Round(run1) / 20) % 10, run.Show("numUnits"));
+        // At mass 100 a frame of steering adds to the sideways speed what a frame of drift back takes.
         run.Do("down RightArrow", "wait 0.5");
-        Assert.True(GameRun.Runner.transform.position.x > 1);
-        run.Do("up RightArrow", "wait 1");
+        float speed = GameRun.Runner.GetComponent<Rigidbody>().velocity.x;
+        Assert.Equal(26 * Caracter.velTornada, speed, 3);
+        run.Do("up RightArrow");
+        Assert.Equal(speed - Caracter.velTornada, GameRun.Runner.GetComponent<Rigidbody>().velocity.x, 3);
+        run.Do("wait 2");
         Assert.Equal(0, GameRun.Runner.transform.position.x);
     }
 
@@ -80,6 +84,20 @@ public class IngameTests
         string log = run.Until(() => GameRun.Runner.transform.position.z > FinZona(0) + 5);
         run.Do("up " + key);
         Assert.Contains("FIN ZONA", log);
+        Assert.False(Caracter.mort);
+    }
+
+    [Fact]
+    public void HoldingAnArrowStopsAtTheFieldsEdgeAndRunsOn()
+    {
+        using var run = new GameRun();
+        run.StartLevel(1);
+        Assert.Contains("NO POTS", run.Do("down RightArrow", "wait 2").Split('\n'));
+        Transform runner = GameRun.Runner.transform;
+        float z = runner.position.z;
+        run.Do("wait 0.5");
+        Assert.Equal(60, runner.position.x, 3);
+        Assert.True(runner.position.z > z + 30);
         Assert.False(Caracter.mort);
     }
 

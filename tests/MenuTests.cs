@@ -39,7 +39,7 @@ public class MenuTests
         GameObject.Find("risa_snd").GetComponent<AudioSource>().volume = 0.4f;
         run.Do("click sound_bt");
         Assert.Contains("volume 1", run.Show("risa_snd"));
-        Assert.Contains("volume 1", run.Show("offGameMusic"));
+        Assert.Contains("AudioSource playing volume 1", run.Show("offGameMusic"));
         run.Do("click nota_bt");
         Assert.Contains("volume 0", run.Show("offGameMusic"));
         Assert.Contains("sprite nota_bt_on", run.Show("nota_bt"));
