@@ -46,7 +46,7 @@ public static class Ingame
         runner.AddComponent<Rigidbody>().mass = 100;
         Box(runner, 4, 10, 4, trigger: false);
         // The field's edges, solid and named "fora", along the whole track. Their inner faces at x ±62
-        // let the runner (box ±2) stand in an outer lane (±56) but not pass beside an outer rival (box ±3).
+        // let the runner (box ±2) stand in an outer lane (±56); an outer rival's box (±6) reaches them.
         foreach (int side in new[] { -1, 1 })
             Box(Make("fora", null, side * 67, 0, TouchDown - Track / 2), 10, 10, Track + 400, trigger: false);
         Make("caracter", runner).AddComponent<Animation>();
@@ -101,7 +101,8 @@ public static class Ingame
     // The prefabs, laid out as the scripts use them. A rival's zones lie in front of it (toward the
     // runner, lower z), one lane wide: zonaAccio opens the spin, estatAccio closes it and stops the
     // row, zonaAnim starts the crash animation just before the rival's own box; vincDreta and
-    // vincEsquerra are the lane's right and left halves.
+    // vincEsquerra are the lane's right and left halves. The rival's box is one lane wide too, so a
+    // row is a wall but for its holes, and a runner between two neighbours meets both.
     static void Prefabs(scenario_Constructor scenario, Material rivalsMaterial)
     {
         var root = Make("prefabs");
@@ -110,13 +111,13 @@ public static class Ingame
 
         var rival = Make("obstacles_pb", root);
         rival.AddComponent<malos_scr>();
+        float width = Lane - 2;
         var badPlayer = Make("Badplayer", rival);
-        Box(badPlayer, 6, 10, 3);
+        Box(badPlayer, width, 10, 3);
         badPlayer.AddComponent<Animation>();
         badPlayer.AddComponent<maloLook>().enabled = false;
         badPlayer.AddComponent<colliderSend>();
         Make("player", badPlayer).AddComponent<Renderer>().sharedMaterial = rivalsMaterial;
-        float width = Lane - 2;
         Zone("vincDreta", rival, width / 4, width / 2, -60, -3);
         Zone("vincEsquerra", rival, -width / 4, width / 2, -60, -3);
         Zone("zonaAccio", rival, 0, width, -60, -25);

@@ -38,17 +38,18 @@ public class IngameTests
         run.StartLevel(1);
         Assert.Equal(new Vector3(0, 0, 70).ToString(), GameRun.Runner.GetComponent<Rigidbody>().velocity.ToString());
         Assert.Contains("pause_sp: active", run.Show("pause_sp"));
-        run.Do("wait 1");
+        run.Do("wait 0.5");
         float run1 = GameRun.Runner.transform.position.z + 965.5f;
         Assert.Equal(run1 / 1960, GameObject.Find("barraVerda").transform.localScale.x, 2);
         Assert.Contains("sprite " + Mathf.Round(Mathf.Round(run1) / 20) % 10, run.Show("numUnits"));
         // At mass 100 a frame of steering adds to the sideways speed what a frame of drift back takes.
-        run.Do("down RightArrow", "wait 0.5");
+        // All is done 1.4 s in: on the nearest layout the runner meets row 0's zones 1.9 s in.
+        run.Do("down RightArrow", "wait 0.2");
         float speed = GameRun.Runner.GetComponent<Rigidbody>().velocity.x;
-        Assert.Equal(26 * Caracter.velTornada, speed, 3);
+        Assert.Equal(11 * Caracter.velTornada, speed, 3);
         run.Do("up RightArrow");
         Assert.Equal(speed - Caracter.velTornada, GameRun.Runner.GetComponent<Rigidbody>().velocity.x, 3);
-        run.Do("wait 2");
+        run.Do("wait 0.6");
         Assert.Equal(0, GameRun.Runner.transform.position.x);
     }
 
@@ -71,20 +72,37 @@ public class IngameTests
 
     static float FinZona(int j) => Row(j).First(t => t.name == "finZona").position.z;
 
+    // Tapping the arrow away from the centre every other frame keeps the runner in its lane: a frame of
+    // steering out, then a frame of drift back.
     [Fact]
-    public void HoldingAnArrowThroughAHolePassesTheRow()
+    public void TappingTheOuterArrowThroughAHolePassesTheRow()
     {
         using var run = new GameRun();
         run.StartLevel(1);
         Transform hole = Row(0).First(t => t.name == "paretBuida");
         run.Until(() => hole.position.z - GameRun.Runner.transform.position.z < 80);
         GameRun.Place(hole.position.x, GameRun.Runner.transform.position.z);
-        string key = hole.position.x > 0 ? "LeftArrow" : "RightArrow";
-        run.Do("down " + key);
-        string log = run.Until(() => GameRun.Runner.transform.position.z > FinZona(0) + 5);
-        run.Do("up " + key);
+        string key = hole.position.x > 0 ? "RightArrow" : "LeftArrow", log = "";
+        for (int i = 0; i < 100 && GameRun.Runner.transform.position.z <= FinZona(0) + 5; i++) log += run.Do("press " + key, "");
         Assert.Contains("FIN ZONA", log);
         Assert.False(Caracter.mort);
+    }
+
+    // A rival's box is one lane wide, so a runner between two neighbours meets them.
+    [Fact]
+    public void ARunnerBetweenTwoNeighbouringRivalsLosesAtTheRow()
+    {
+        using var run = new GameRun();
+        run.StartLevel(1);
+        var rivals = Row(0).Where(t => t.name == "malo").ToArray();
+        Transform rival = rivals.First(m => rivals.Any(n => n.position.x == m.position.x + 14));
+        string log = run.Until(() =>
+        {
+            GameRun.Place(rival.position.x + 7, GameRun.Runner.transform.position.z);
+            return Caracter.mort;
+        });
+        Assert.Contains("ExternalCall finPartidaMuerto", log);
+        Assert.Equal("contMoure_0", Caracter.rivalActiu.transform.parent.name);
     }
 
     [Fact]
@@ -92,7 +110,7 @@ public class IngameTests
     {
         using var run = new GameRun();
         run.StartLevel(1);
-        Assert.Contains("NO POTS", run.Do("down RightArrow", "wait 2").Split('\n'));
+        Assert.Contains("NO POTS", run.Do("down RightArrow", "wait 1.5").Split('\n'));
         Transform runner = GameRun.Runner.transform;
         float z = runner.position.z;
         run.Do("wait 0.5");
