@@ -20,17 +20,17 @@ public class MiniJuegos:MonoBehaviour {
 			string act="stat";
 			string param=stat+"|"+valor+"|"+user_id+"|"+user_token;
 			string hash=CalculaSHA1(stat+"YOUR_HASH_SALT"+valor+user_id+user_token);
-			string url="http://www.minigames.example/api/?g="+app+"&a="+act+"&p="+param+"&h="+hash;
+			string url="https://www.minigames.example/api/?g="+app+"&a="+act+"&p="+param+"&h="+hash;
 			instancia.StartCoroutine("LlamadaAPI",url);
 			Application.ExternalCall("console.log",url.Replace(user_token,"***"));
 		}
 	}
 	IEnumerator LlamadaAPI(string url){
-		WWW www=new WWW(url);
+		using WWW www=new WWW(url);
 		yield return www;
 	}
 	static string CalculaSHA1(string cadena) {
-		SHA1 sha1=SHA1.Create();
+		using SHA1 sha1=SHA1.Create();
 		ASCIIEncoding encoding=new ASCIIEncoding();
 		byte[] bytes=null;
 		StringBuilder sb=new StringBuilder();
