@@ -57,7 +57,7 @@ public static class Menus
         Make("SelecEquipGestor").AddComponent<SelecEquipGestor>();
         var teams = Make("persoBts_cont");
         for (int i = 1; i <= 6; i++)
-            Button<ClickSimpleEquips>("perso" + i, teams, "SelecEquipGestor", "clickSelect", outClicked: "perso" + i).BtNumber = i - 1;
+            Button<ClickSimpleEquips>("perso" + i, teams, "SelecEquipGestor", "clickSelect").BtNumber = i - 1;
         var example = Make("player_example");
         example.AddComponent<Animation>();
         example.AddComponent<animSelect>();

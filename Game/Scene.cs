@@ -32,8 +32,8 @@ public static class Scene
     }
 
     // A button (ClickSimple, ClickSimpleEquips or ClickSimplePants) that calls function on the
-    // object named target. Its sprites are sprite, sprite_over, sprite_on, and outClicked.
-    public static T Button<T>(string name, GameObject parent, string target, string function, string sprite = null, string outClicked = null)
+    // object named target. Its sprites are sprite, sprite_over and sprite_on.
+    public static T Button<T>(string name, GameObject parent, string target, string function, string sprite = null)
         where T : MonoBehaviour
     {
         sprite ??= name;
@@ -47,7 +47,7 @@ public static class Scene
         button.spriteOutNombre = sprite;
         button.spriteOverNombre = sprite + "_over";
         button.spriteClickedNombre = sprite + "_on";
-        button.spriteOutClickedNombre = outClicked ?? sprite + "_on";
+        button.spriteOutClickedNombre = sprite + "_on";
         return (T)button;
     }
 

@@ -94,7 +94,7 @@ public class ClickSimpleEquips : MonoBehaviour
     public virtual void changeGraficaFalse()
     {
         sprite = (tk2dSprite) GetComponent("tk2dSprite");
-        sprite.spriteId = sprite.GetSpriteIdByName(spriteOutClickedNombre);
+        sprite.spriteId = sprite.GetSpriteIdByName(spriteOutNombre);
         clickedBool = false;
     }
 

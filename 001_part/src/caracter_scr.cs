@@ -661,7 +661,7 @@ public class caracter_scr : MonoBehaviour
         inmune = false;
         rotarBoolDret = false;
         rotarBoolEsq = false;
-        rotandoFalso = true;
+        rotandoFalso = false;
     }
 
     public virtual bool getRotarBool()

@@ -114,7 +114,7 @@ public class scenario_Constructor : MonoBehaviour
 				{
 					Debug.Log("ARREGLADOOOOOOOOOOO");
 					double num9 = UnityEngine.Random.Range(1, 4);
-					double num10 = UnityEngine.Random.Range(1, 2);
+					double num10 = UnityEngine.Random.Range(1, 3);
 					num7 = ((!(num10 == 1)) ? (4 + num9) : (4 - num9));
 				}
 				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("fila_", j), " posrnd "), num7), " numBuits "), num6));
