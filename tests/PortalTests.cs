@@ -23,7 +23,8 @@ public class PortalTests
         using X509Certificate2 authority = authorityRequest.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
         using var roots = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
         roots.Open(OpenFlags.ReadWrite);
-        roots.Add(X509CertificateLoader.LoadCertificate(authority.RawData));
+        using X509Certificate2 trusted = X509CertificateLoader.LoadCertificate(authority.RawData);
+        roots.Add(trusted);
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
@@ -63,7 +64,7 @@ public class PortalTests
         {
             MiniJuegos.user_id = MiniJuegos.user_token = string.Empty;
             listener.Stop();
-            roots.Remove(X509CertificateLoader.LoadCertificate(authority.RawData));
+            roots.Remove(trusted);
         }
     }
 }

@@ -8,8 +8,8 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Security;
-using System.Security.Authentication;
 using System.Net.Sockets;
+using System.Security.Authentication;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -41,7 +41,8 @@ public static class Program
                 byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
                 stream.Write(established, 0, established.Length);
                 using var tls = new SslStream(stream);
-                tls.AuthenticateAsServer(Certificate(host, authority));
+                using X509Certificate2 certificate = Certificate(host, authority);
+                tls.AuthenticateAsServer(certificate);
                 reader = new StreamReader(tls, Encoding.ASCII);
                 string[] request = (reader.ReadLine() ?? "").Split(' ');
                 while (!string.IsNullOrEmpty(reader.ReadLine())) { }
