@@ -157,7 +157,7 @@ public partial class control_script : MonoBehaviour
 		((MainControl)(MainObj.GetComponent("MainControl"))).musicIngameOffGame();
 		ingameMusic = GameObject.Find("inGameMusic");
 		ambientSnd = GameObject.Find("ambient_snd");
-		((AudioSource)(((Component)ambientSnd.transform).GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)(ambientSnd.transform.GetComponent(typeof(AudioSource)))).Play();
 		menuGood = GameObject.Find("menuGood");
 		menuBad = GameObject.Find("menuBad");
 		UnitatsObj = (tk2dSprite)GameObject.Find("numUnits").GetComponent("tk2dSprite");
@@ -221,9 +221,9 @@ public partial class control_script : MonoBehaviour
 	public virtual void  inicioSoundCorrer ()
 	{
 		respirarSnd = GameObject.Find("respirar_snd");
-		((AudioSource)(((Component)respirarSnd.transform).GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)(respirarSnd.transform.GetComponent(typeof(AudioSource)))).Play();
 		correrSnd = GameObject.Find("correr_snd");
-		((AudioSource)(((Component)correrSnd.transform).GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)(correrSnd.transform.GetComponent(typeof(AudioSource)))).Play();
 	}
 	
 	/// <summary>
@@ -232,7 +232,6 @@ public partial class control_script : MonoBehaviour
 	/// </summary>
 	public virtual void  Update ()
 	{
-		double porcentItemsFal;
 		double unitats;
 		double decimes;
 		double cents;
@@ -246,17 +245,16 @@ public partial class control_script : MonoBehaviour
 		// gives 0.5.
 		escalaBarra.x = (float)porcentCorrido;
 		barraVerda.transform.localScale = escalaBarra;
-		// This splits the counter into hundreds, tens and ones. For 46: unitats = floor(0.46) = 0,
-		// decimes = floor(46 / 10) = 4, cents = floor(46 - 0 - 40) = 6.
-		unitats = Mathf.Floor((float)(metrosPantallas / 100));
-		decimes = Mathf.Floor((float)((metrosPantallas - (unitats * 100)) / 10));
-		cents = Mathf.Floor((float)(metrosPantallas - (unitats * 100) - (decimes * 10)));
+		// This splits the counter into hundreds, tens and ones. For 46: cents = floor(0.46) = 0,
+		// decimes = floor(46 / 10) = 4, unitats = floor(46 - 0 - 40) = 6.
+		cents = Mathf.Floor((float)(metrosPantallas / 100));
+		decimes = Mathf.Floor((float)((metrosPantallas - (cents * 100)) / 10));
+		unitats = Mathf.Floor((float)(metrosPantallas - (cents * 100) - (decimes * 10)));
 		// Sprites are looked up by the digit's text. UnitatsObj shows the ones digit ("6") and
-		// CentessimesObj shows the hundreds digit ("0"), which is the reverse of what the variable
-		// names suggest.
-		UnitatsObj.spriteId = UnitatsObj.GetSpriteIdByName(cents.ToString());
+		// CentessimesObj shows the hundreds digit ("0").
+		UnitatsObj.spriteId = UnitatsObj.GetSpriteIdByName(unitats.ToString());
 		DecimesObj.spriteId = DecimesObj.GetSpriteIdByName(decimes.ToString());
-		CentessimesObj.spriteId = CentessimesObj.GetSpriteIdByName(unitats.ToString());
+		CentessimesObj.spriteId = CentessimesObj.GetSpriteIdByName(cents.ToString());
 	}
 	
 	/// <summary>
@@ -274,65 +272,63 @@ public partial class control_script : MonoBehaviour
 		double minimForatsFilaChange = 0;
 		double velTempsRivalsChange = 0;
 		UnityEngine.Debug.Log("NIVELL  "+nivell);
-		double
-		@switch = nivell;
-		if(@switch == 1){
+		if(nivell == 1){
 			minimForatsFilaChange = 2;
 			velocitatCorr = 70;
 			numBonusPantChange = 5;
 			maximForatsFilaChange = 5;
 			velTempsRivalsChange = 5;
 		}
-		else  if(@switch == 2){
+		else  if(nivell == 2){
 			minimForatsFilaChange = 2;
 			velocitatCorr = 73;
 			numBonusPantChange = 4;
 			maximForatsFilaChange = 4;
 			velTempsRivalsChange = 5;
 		}
-		else  if(@switch == 3){
+		else  if(nivell == 3){
 			minimForatsFilaChange = 2;
 			velocitatCorr = 75;
 			numBonusPantChange = 4;
 			maximForatsFilaChange = 4;
 			velTempsRivalsChange = 5;
 		}
-		else  if(@switch == 4){
+		else  if(nivell == 4){
 			minimForatsFilaChange = 2;
 			velocitatCorr = 80;
 			numBonusPantChange = 3;
 			maximForatsFilaChange = 3;
 			velTempsRivalsChange = 4;
 		}
-		else  if(@switch == 5){
+		else  if(nivell == 5){
 			minimForatsFilaChange = 1;
 			velocitatCorr = 85;
 			numBonusPantChange = 3;
 			maximForatsFilaChange = 3;
 			velTempsRivalsChange = 4;
 		}
-		else  if(@switch == 6){
+		else  if(nivell == 6){
 			minimForatsFilaChange = 1;
 			velocitatCorr = 90;
 			numBonusPantChange = 4;
 			maximForatsFilaChange = 2;
 			velTempsRivalsChange = 4;
 		}
-		else  if(@switch == 7){
+		else  if(nivell == 7){
 			minimForatsFilaChange = 1;
 			velocitatCorr = 95;
 			numBonusPantChange = 4;
 			maximForatsFilaChange = 3;
 			velTempsRivalsChange = 3;
 		}
-		else  if(@switch == 8){
+		else  if(nivell == 8){
 			minimForatsFilaChange = 1;
 			velocitatCorr = 95;
 			numBonusPantChange = 2;
 			maximForatsFilaChange = 3;
 			velTempsRivalsChange = 3;
 		}
-		else  if(@switch == 9){
+		else  if(nivell == 9){
 			minimForatsFilaChange = 1;
 			velocitatCorr = 100;
 			numBonusPantChange = 2;
@@ -379,21 +375,19 @@ public partial class control_script : MonoBehaviour
 	/// </summary>
 	public virtual void  gestionarBonusSp ( double num  )
 	{
-		tk2dSprite teme_SpriteComp = (tk2dSprite)guante1.GetComponent("tk2dSprite");
-		tk2dSprite teme_Sprite1Comp = (tk2dSprite)guante2.GetComponent("tk2dSprite");
-		double
-		@switch = num;
-		if(@switch == 0){
-			teme_SpriteComp.spriteId = teme_SpriteComp.GetSpriteIdByName("guante_sin");
-			teme_Sprite1Comp.spriteId = teme_Sprite1Comp.GetSpriteIdByName("guante_sin");
+		tk2dSprite guante1Sp = (tk2dSprite)guante1.GetComponent("tk2dSprite");
+		tk2dSprite guante2Sp = (tk2dSprite)guante2.GetComponent("tk2dSprite");
+		if(num == 0){
+			guante1Sp.spriteId = guante1Sp.GetSpriteIdByName("guante_sin");
+			guante2Sp.spriteId = guante2Sp.GetSpriteIdByName("guante_sin");
 		}
-		else  if(@switch == 1){
-			teme_SpriteComp.spriteId = teme_SpriteComp.GetSpriteIdByName("guante_con");
-			teme_Sprite1Comp.spriteId = teme_Sprite1Comp.GetSpriteIdByName("guante_sin");
+		else  if(num == 1){
+			guante1Sp.spriteId = guante1Sp.GetSpriteIdByName("guante_con");
+			guante2Sp.spriteId = guante2Sp.GetSpriteIdByName("guante_sin");
 		}
-		else  if(@switch == 2){
-			teme_SpriteComp.spriteId = teme_SpriteComp.GetSpriteIdByName("guante_con");
-			teme_Sprite1Comp.spriteId = teme_Sprite1Comp.GetSpriteIdByName("guante_con");
+		else  if(num == 2){
+			guante1Sp.spriteId = guante1Sp.GetSpriteIdByName("guante_con");
+			guante2Sp.spriteId = guante2Sp.GetSpriteIdByName("guante_con");
 		}
 		UnityEngine.Debug.Log("BONUS gestionarBonusSp  "+num);
 	}
@@ -409,32 +403,30 @@ public partial class control_script : MonoBehaviour
 	/// </summary>
 	public virtual void  clickIngame ( String nom  )
 	{
-		String
-		@switch = nom;
-		if(@switch == "pause_sp"){
+		if(nom == "pause_sp"){
 			blurCam();
 			// timeScale 0 halts time-scaled updates while the pause menu is open. The runner is
 			// also flagged paused directly.
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 			fonsBlack.SetActive(true);
 			((caracter_scr)(corredor.GetComponent("caracter_scr"))).paused = true;
 			ingame_Ui_menu.SetActive(true);
 			pauseUi.SetActive(false);
 			pararSoundsCorrer();
 		}
-		else if(@switch == "tornar_ingame"){
+		else if(nom == "tornar_ingame"){
 			// resetMenuIng brings back the pause button and hides every overlay before play
 			// resumes.
 			resetMenuIng();
 			blurCamFora();
 			// Resuming restarts the breathing and running sources. In this class those fields are
 			// set only by inicioSoundCorrer, so that method must have run before a resume.
-			Time.timeScale = (float)1;
+			Time.timeScale = 1;
 			((caracter_scr)(corredor.GetComponent("caracter_scr"))).paused = false;
 			((AudioSource)(respirarSnd.GetComponent("AudioSource"))).Play();
 			((AudioSource)(correrSnd.GetComponent("AudioSource"))).Play();
 		}
-		else if(@switch == "volverMenu_ingame"){
+		else if(nom == "volverMenu_ingame"){
 			fonsBlack.SetActive(true);
 			ingame_Ui_menu.SetActive(false);
 			pauseUi.SetActive(false);
@@ -442,11 +434,11 @@ public partial class control_script : MonoBehaviour
 			// shown, answered by no_sp or si_sp.
 			seguro_Ui.SetActive(true);
 		}
-		else if(@switch == "no_sp"){
+		else if(nom == "no_sp"){
 			ingame_Ui_menu.SetActive(true);
 			seguro_Ui.SetActive(false);
 		}
-		else if(@switch == "si_sp"){
+		else if(nom == "si_sp"){
 			// Confirmed exit: MainControl is switched to its off-game state, the ambient sound
 			// stops, and the in-game music is muted before the menu scene loads.
 			seguro_Ui.SetActive(false);
@@ -455,13 +447,13 @@ public partial class control_script : MonoBehaviour
 			((MainControl)(MainObj.GetComponent("MainControl"))).setOffgame();
 			((MainControl)(MainObj.GetComponent("MainControl"))).musicIngameOffGame();
 			((AudioSource)(ambientSnd.GetComponent("AudioSource"))).Stop();
-			((AudioSource)(((Component)ingameMusic.transform).GetComponent(typeof(AudioSource)))).volume = (float)0;
+			((AudioSource)(ingameMusic.transform.GetComponent(typeof(AudioSource)))).volume = 0;
 			Application.LoadLevel("Menu_02");
 			// Time.timeScale is global and survives scene loads. This reset keeps the menu scene
 			// from staying frozen after leaving a paused game.
-			Time.timeScale = (float)1;
+			Time.timeScale = 1;
 		}
-		else if(@switch == "instrus_ingame"){
+		else if(nom == "instrus_ingame"){
 			ingame_Ui_menu.SetActive(false);
 			instrusObj.SetActive(true);
 			GameObject contMenu = GameObject.Find("contMenu_UI");
@@ -469,7 +461,7 @@ public partial class control_script : MonoBehaviour
 			// Find to return it.
 			instrusObj.transform.parent = contMenu.transform;
 		}
-		else if(@switch == "atrasinstrus_ingame"){
+		else if(nom == "atrasinstrus_ingame"){
 			instrusObj.SetActive(false);
 			ingame_Ui_menu.SetActive(true);
 			seguro_Ui.SetActive(false);
@@ -483,43 +475,41 @@ public partial class control_script : MonoBehaviour
 	/// </summary>
 	public virtual void  clicksFinalJoc ( String nom  )
 	{
-		String
-		@switch = nom;
 		// The menu exits stop level audio the same way the paused-exit path does. This path does
 		// not touch timeScale.
-		if(@switch == "menuGood_bt"){
+		if(nom == "menuGood_bt"){
 			((MainControl)(MainObj.GetComponent("MainControl"))).amagaCargandoSp();
 			((MainControl)(MainObj.GetComponent("MainControl"))).posaCarga();
 			((MainControl)(MainObj.GetComponent("MainControl"))).setOffgame();
 			((MainControl)(MainObj.GetComponent("MainControl"))).musicIngameOffGame();
-			((AudioSource)(((Component)ingameMusic.transform).GetComponent(typeof(AudioSource)))).volume = (float)0;
+			((AudioSource)(ingameMusic.transform.GetComponent(typeof(AudioSource)))).volume = 0;
 			((AudioSource)(ambientSnd.GetComponent("AudioSource"))).Stop();
 			Application.LoadLevel("Menu_02");
 		}
-		else if(@switch == "repetirGood_bt"){
+		else if(nom == "repetirGood_bt"){
 			((MainControl)(MainObj.GetComponent("MainControl"))).setPartidaActual(partitActual - 1);
 			// finalTouchDown has already added one to partitActual on this path, so subtracting
 			// one stores the level just played before the scene reloads. For example, after
 			// winning level 3, partitActual is 4 and 3 is stored.
 			Application.LoadLevel("Ingame");
 		}
-		else if(@switch == "siguienteGood_bt"){
+		else if(nom == "siguienteGood_bt"){
 			((MainControl)(MainObj.GetComponent("MainControl"))).posaCarga();
 			((MainControl)(MainObj.GetComponent("MainControl"))).amagaCargandoSp();
 			((MainControl)(MainObj.GetComponent("MainControl"))).setPartidaActual(partitActual);
 			// Stores the already advanced level number before loading the versus scene.
 			Application.LoadLevel("versus");
 		}
-		else if(@switch == "menuBad_bt"){
+		else if(nom == "menuBad_bt"){
 			((MainControl)(MainObj.GetComponent("MainControl"))).amagaCargandoSp();
 			((MainControl)(MainObj.GetComponent("MainControl"))).posaCarga();
 			((MainControl)(MainObj.GetComponent("MainControl"))).setOffgame();
 			((MainControl)(MainObj.GetComponent("MainControl"))).musicIngameOffGame();
 			((AudioSource)(ambientSnd.GetComponent("AudioSource"))).Stop();
-			((AudioSource)(((Component)ingameMusic.transform).GetComponent(typeof(AudioSource)))).volume = (float)0;
+			((AudioSource)(ingameMusic.transform.GetComponent(typeof(AudioSource)))).volume = 0;
 			Application.LoadLevel("Menu_02");
 		}
-		else if(@switch == "repetirBad_bt"){
+		else if(nom == "repetirBad_bt"){
 			// Reloads the level without changing the level stored in MainControl.
 			Application.LoadLevel("Ingame");
 		}
@@ -597,41 +587,39 @@ public partial class control_script : MonoBehaviour
 	/// </summary>
 	public virtual void  pantallaLogros ( double num  )
 	{
-		double
-		@switch = num;
-		if(@switch == 1){
+		if(num == 1){
 			UnityEngine.Debug.Log("unlock_gran_debut");
 			MiniJuegos.Stat("unlock_gran_debut",1);
 		}
-		else  if(@switch == 2){
+		else  if(num == 2){
 			UnityEngine.Debug.Log("unlock_buenas_sensaciones");
 			MiniJuegos.Stat("unlock_buenas_sensaciones",1);
 		}
-		else  if(@switch == 3){
+		else  if(num == 3){
 			UnityEngine.Debug.Log("unlock_tres_de_tres");
 			MiniJuegos.Stat("unlock_tres_de_tres",1);
 		}
-		else  if(@switch == 4){
+		else  if(num == 4){
 			UnityEngine.Debug.Log("unlock_en_racha");
 			MiniJuegos.Stat("unlock_en_racha",1);
 		}
-		else  if(@switch == 5){
+		else  if(num == 5){
 			UnityEngine.Debug.Log("unlock_touchdown_en_cadena");
 			MiniJuegos.Stat("unlock_touchdown_en_cadena",1);
 		}
-		else  if(@switch == 6){
+		else  if(num == 6){
 			UnityEngine.Debug.Log("unlock_camino_al_exito");
 			MiniJuegos.Stat("unlock_camino_al_exito",1);
 		}
-		else  if(@switch == 7){
+		else  if(num == 7){
 			UnityEngine.Debug.Log("unlock_running_back_del_anyo ");
 			MiniJuegos.Stat("unlock_running_back_del_anyo",1);
 		}
-		else  if(@switch == 8){
+		else  if(num == 8){
 			UnityEngine.Debug.Log("unlock_casi_perfecto ");
 			MiniJuegos.Stat("unlock_casi_perfecto",1);
 		}
-		else  if(@switch == 9){
+		else  if(num == 9){
 			UnityEngine.Debug.Log("unlock_haciendo_historia ");
 			MiniJuegos.Stat("unlock_haciendo_historia",1);
 		}
@@ -668,8 +656,8 @@ public partial class control_script : MonoBehaviour
 	
 	public virtual void  pararSoundsCorrer (  )
 	{
-		((AudioSource)(((Component)correrSnd.transform).GetComponent(typeof(AudioSource)))).Stop();
-		((AudioSource)(((Component)respirarSnd.transform).GetComponent(typeof(AudioSource)))).Stop();
+		((AudioSource)(correrSnd.transform.GetComponent(typeof(AudioSource)))).Stop();
+		((AudioSource)(respirarSnd.transform.GetComponent(typeof(AudioSource)))).Stop();
 	}
 	
 	public virtual bool algunBonusAgafat() {
