@@ -191,8 +191,7 @@ public class caracter_scr : MonoBehaviour
                                     iTween.Stop(persoObj);
                                 }
 
-                                GameObject animMalo = null;
-                                animMalo = ((rivalActiu.transform.FindChild("Badplayer"))).gameObject;
+                                GameObject animMalo = rivalActiu.transform.FindChild("Badplayer").gameObject;
                                 animMalo.GetComponent<Collider>().isTrigger = true;
                                 ((malos_scr)rivalActiu.GetComponent(typeof(malos_scr))).removeRigibody();
                                 rotating = true;
@@ -206,18 +205,16 @@ public class caracter_scr : MonoBehaviour
                                 if (rotarBoolDret)
                                 {
                                     iTween.RotateAdd(persoObj, new Hashtable { { "y", -360 }, { "time", 0.6f }, { "easetype", iTween.EaseType.linear } });
-                                    var val0 = persoObj.GetComponent<Rigidbody>().velocity.x + 25;
-                                    Vector3 tmpVar0 = persoObj.GetComponent<Rigidbody>().velocity;
-                                    tmpVar0.x = val0;
-                                    persoObj.GetComponent<Rigidbody>().velocity = tmpVar0;
+                                    Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+                                    vel.x += 25;
+                                    persoObj.GetComponent<Rigidbody>().velocity = vel;
                                 }
                                 else if (rotarBoolEsq)
                                 {
                                     iTween.RotateAdd(persoObj, new Hashtable { { "y", 360 }, { "time", 0.6f }, { "easetype", iTween.EaseType.linear } });
-                                    var val1 = persoObj.GetComponent<Rigidbody>().velocity.x - 25;
-                                    Vector3 tmpVar1 = persoObj.GetComponent<Rigidbody>().velocity;
-                                    tmpVar1.x = val1;
-                                    persoObj.GetComponent<Rigidbody>().velocity = tmpVar1;
+                                    Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+                                    vel.x -= 25;
+                                    persoObj.GetComponent<Rigidbody>().velocity = vel;
                                 }
 
                                 DustParticles.SetActive(false);
@@ -241,33 +238,26 @@ public class caracter_scr : MonoBehaviour
                 {
                     if (persoObj.transform.position.x > 0)
                     {
-                        var val2 = persoObj.GetComponent<Rigidbody>().velocity.x - velTornada;
-                        Vector3 tmpVar2 = persoObj.GetComponent<Rigidbody>().velocity;
-                        tmpVar2.x = (float)val2;
-                        persoObj.GetComponent<Rigidbody>().velocity = tmpVar2;
+                        Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+                        vel.x = (float)(vel.x - velTornada);
+                        persoObj.GetComponent<Rigidbody>().velocity = vel;
                     }
                     else if (persoObj.transform.position.x < 0)
                     {
-                        var val3 = persoObj.GetComponent<Rigidbody>().velocity.x + velTornada;
-                        Vector3 tmpVar3 = persoObj.GetComponent<Rigidbody>().velocity;
-                        tmpVar3.x = (float)val3;
-                        persoObj.GetComponent<Rigidbody>().velocity = tmpVar3;
+                        Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+                        vel.x = (float)(vel.x + velTornada);
+                        persoObj.GetComponent<Rigidbody>().velocity = vel;
                     }
 
                     if (persoObj.transform.position.x < 2 && persoObj.transform.position.x > -2)
                     {
-                        var val4 = 0;
-                        Vector3 tmpVar4 = persoObj.transform.position;
-                        tmpVar4.x = val4;
-                        persoObj.transform.position = tmpVar4;
-                        var val5 = 0;
-                        Vector3 tmpVar5 = persoObj.GetComponent<Rigidbody>().velocity;
-                        tmpVar5.x = val5;
-                        persoObj.GetComponent<Rigidbody>().velocity = tmpVar5;
-                        var val6 = velocitat;
-                        Vector3 tmpVar6 = persoObj.GetComponent<Rigidbody>().velocity;
-                        tmpVar6.z = (float)val6;
-                        persoObj.GetComponent<Rigidbody>().velocity = tmpVar6;
+                        Vector3 pos = persoObj.transform.position;
+                        pos.x = 0;
+                        persoObj.transform.position = pos;
+                        Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+                        vel.x = 0;
+                        vel.z = (float)velocitat;
+                        persoObj.GetComponent<Rigidbody>().velocity = vel;
                     }
                 }
             }
@@ -326,10 +316,9 @@ public class caracter_scr : MonoBehaviour
     {
         if (collision.gameObject.transform.name == "fora" && !mort)
         {
-            var val0 = velocitat;
-            Vector3 tmpVar0 = persoObj.GetComponent<Rigidbody>().velocity;
-            tmpVar0.z = (float)val0;
-            persoObj.GetComponent<Rigidbody>().velocity = tmpVar0;
+            Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+            vel.z = (float)velocitat;
+            persoObj.GetComponent<Rigidbody>().velocity = vel;
             foraBool = true;
             Debug.Log("NO POTS");
             yield return new WaitForSeconds(0.35f);
@@ -357,10 +346,9 @@ public class caracter_scr : MonoBehaviour
 
             if (other.gameObject.transform.name == "finZona")
             {
-                var val0 = velocitat;
-                Vector3 tmpVar0 = persoObj.GetComponent<Rigidbody>().velocity;
-                tmpVar0.z = (float)val0;
-                persoObj.GetComponent<Rigidbody>().velocity = tmpVar0;
+                Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+                vel.z = (float)velocitat;
+                persoObj.GetComponent<Rigidbody>().velocity = vel;
                 Debug.Log("FIN ZONA");
                 resetPerso();
             }
@@ -402,8 +390,7 @@ public class caracter_scr : MonoBehaviour
 
     public virtual bool BonusComprover()
     {
-        bool res;
-        res = default(bool);
+        bool res = false;
         if (!(numBonus <= 1))
         {
             res = true;
@@ -418,8 +405,7 @@ public class caracter_scr : MonoBehaviour
 
     public virtual bool comprovaGiroBonus()
     {
-        bool res;
-        res = default(bool);
+        bool res = false;
         if (!(numBonus >= 1))
         {
             res = false;
@@ -449,8 +435,7 @@ public class caracter_scr : MonoBehaviour
         Debug.Log("-----> FIN MUERTE");
         Application.ExternalCall("finPartida");
         Application.ExternalCall("finPartidaMuerto");
-        GameObject animMalo = null;
-        animMalo = ((rivalActiu.transform.FindChild("Badplayer"))).gameObject;
+        GameObject animMalo = rivalActiu.transform.FindChild("Badplayer").gameObject;
         ((camFollow)camer.GetComponent(typeof(camFollow))).removeMe();
         ((AudioSource)fallo_snd.GetComponent(typeof(AudioSource))).Play();
         Debug.Log("MUERTO ");
@@ -470,13 +455,10 @@ public class caracter_scr : MonoBehaviour
 
     public virtual void ferRiureFila()
     {
-        GameObject fila = null;
-        fila = ((rivalActiu.transform.parent).gameObject);
+        GameObject fila = rivalActiu.transform.parent.gameObject;
         Debug.Log("RIU FILA " + fila.transform.name);
-        IEnumerator tempVar0 = fila.transform.GetEnumerator();
-        while (tempVar0.MoveNext())
+        foreach (Transform hijoFila in fila.transform)
         {
-            Transform hijoFila = ((Transform)tempVar0.Current);
             if (hijoFila.gameObject.transform.name == "malo")
             {
                 Transform animMalo = hijoFila.gameObject.transform.FindChild("Badplayer");
@@ -489,22 +471,19 @@ public class caracter_scr : MonoBehaviour
 
     public virtual void LogroYardaMaldita(GameObject filaObj)
     {
-        GameObject modul = null;
-        GameObject fileraModul = null;
-        fileraModul = ((filaObj.transform.parent).gameObject);
-        modul = ((fileraModul.transform.parent).gameObject);
+        GameObject fileraModul = filaObj.transform.parent.gameObject;
+        GameObject modul = fileraModul.transform.parent.gameObject;
         double num = ((scenario_Constructor)scenariObj.GetComponent(typeof(scenario_Constructor))).numTerres;
         string modulTextNum = null;
-        double tempVar1 = num;
-        if (tempVar1 == 1)
+        if (num == 1)
         {
             modulTextNum = "modul0";
         }
-        else if (tempVar1 == 2)
+        else if (num == 2)
         {
             modulTextNum = "modul1";
         }
-        else if (tempVar1 == 3)
+        else if (num == 3)
         {
             modulTextNum = "modul2";
         }
@@ -552,13 +531,10 @@ public class caracter_scr : MonoBehaviour
     public virtual void inmunidad()
     {
         inmune = true;
-        GameObject fila = null;
-        fila = ((rivalActiu.transform.parent).gameObject);
+        GameObject fila = rivalActiu.transform.parent.gameObject;
         Debug.Log("inmunidad FILA " + fila.transform.name);
-        IEnumerator tempVar0 = fila.transform.GetEnumerator();
-        while (tempVar0.MoveNext())
+        foreach (Transform hijoFila in fila.transform)
         {
-            Transform hijoFila = ((Transform)tempVar0.Current);
             if (hijoFila.gameObject.transform.name == "malo")
             {
                 ((malos_scr)hijoFila.GetComponent(typeof(malos_scr))).noActivo();
@@ -620,14 +596,10 @@ public class caracter_scr : MonoBehaviour
 
     public virtual void pararPlayer()
     {
-        var val0 = 0;
-        Vector3 tmpVar0 = persoObj.GetComponent<Rigidbody>().velocity;
-        tmpVar0.x = (float)val0;
-        persoObj.GetComponent<Rigidbody>().velocity = tmpVar0;
-        var val1 = 0;
-        Vector3 tmpVar1 = persoObj.GetComponent<Rigidbody>().velocity;
-        tmpVar1.z = (float)val1;
-        persoObj.GetComponent<Rigidbody>().velocity = tmpVar1;
+        Vector3 vel = persoObj.GetComponent<Rigidbody>().velocity;
+        vel.x = 0;
+        vel.z = 0;
+        persoObj.GetComponent<Rigidbody>().velocity = vel;
         clicable = false;
         ((control_script)ingameObj.GetComponent(typeof(control_script))).pararSoundsCorrer();
         DustParticles.SetActive(false);
