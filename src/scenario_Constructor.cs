@@ -85,28 +85,24 @@ public class scenario_Constructor : MonoBehaviour
 	public virtual void creacionismo()
 	{
 		rndBonus();
-		GameObject gameObject = GameObject.Find("scenario");
-		double num = 0;
-		GameObject gameObject2 = null;
-		gameObject2 = (GameObject)Instantiate(finEstadio);
+		GameObject scenario = GameObject.Find("scenario");
+		GameObject finEstadioObj = (GameObject)Instantiate(finEstadio);
 		double num2 = ampladaTrams * (numTerres - 1) + ampladaTrams / 2 + 99.5f;
-		Vector3 position = gameObject2.transform.position;
-		float num3;
-		position.z = (num3 = (float)num2);
-		gameObject2.transform.position = position;
-		gameObject2.transform.parent = gameObject.transform;
+		Vector3 position = finEstadioObj.transform.position;
+		position.z = (float)num2;
+		finEstadioObj.transform.position = position;
+		finEstadioObj.transform.parent = scenario.transform;
 		for (int i = 0; i < numTerres; i++)
 		{
-			GameObject gameObject3 = null;
-			GameObject gameObject4 = new GameObject();
-			gameObject4.transform.name = RuntimeServices.op_Addition("modul", i);
-			gameObject3 = (GameObject)Instantiate(terra_pb);
-			gameObject3.transform.name = "terra";
-			gameObject3.transform.parent = gameObject4.transform;
+			GameObject modul = new GameObject();
+			modul.transform.name = "modul" + i;
+			GameObject terra = (GameObject)Instantiate(terra_pb);
+			terra.transform.name = "terra";
+			terra.transform.parent = modul.transform;
 			for (int j = 0; j < obstaclesXterra; j++)
 			{
-				GameObject gameObject5 = new GameObject();
-				GameObject gameObject6 = new GameObject();
+				GameObject fila = new GameObject();
+				GameObject contMoure = new GameObject();
 				double num6 = UnityEngine.Random.Range(1, (int)maximForatsFila);
 				double num7 = UnityEngine.Random.Range(0, (int)(numObjsFila - 1));
 				Array array = new Array();
@@ -118,59 +114,48 @@ public class scenario_Constructor : MonoBehaviour
 					num7 = ((!(num10 == 1)) ? (4 + num9) : (4 - num9));
 				}
 				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("fila_", j), " posrnd "), num7), " numBuits "), num6));
-				GameObject gameObject7 = null;
-				gameObject7 = (GameObject)Instantiate(finzona);
-				gameObject7.transform.name = "finZona";
+				GameObject finZonaObj = (GameObject)Instantiate(finzona);
+				finZonaObj.transform.name = "finZona";
 				double num11 = espaiEntreMalos * numObjsFila + 80;
-				Vector3 localScale = gameObject7.transform.localScale;
-				float num12;
-				localScale.x = (num12 = (float)num11);
-				gameObject7.transform.localScale = localScale;
+				Vector3 localScale = finZonaObj.transform.localScale;
+				localScale.x = (float)num11;
+				finZonaObj.transform.localScale = localScale;
 				double num13 = (0.0 - ampladaTrams / 2) + separacio + (double)j * separacio + 35.0;
-				Vector3 position2 = gameObject7.transform.position;
-				float num14;
-				position2.z = (num14 = (float)num13);
-				gameObject7.transform.position = position2;
+				Vector3 position2 = finZonaObj.transform.position;
+				position2.z = (float)num13;
+				finZonaObj.transform.position = position2;
 				int y = 0;
-				Vector3 position3 = gameObject7.transform.position;
-				float num15;
-				position3.x = (num15 = y);
-				gameObject7.transform.position = position3;
-				GameObject gameObject8 = null;
-				gameObject8 = (GameObject)Instantiate(iniciozona);
-				gameObject8.transform.name = "iniciozona";
+				Vector3 position3 = finZonaObj.transform.position;
+				position3.x = y;
+				finZonaObj.transform.position = position3;
+				GameObject inicioZonaObj = (GameObject)Instantiate(iniciozona);
+				inicioZonaObj.transform.name = "iniciozona";
 				double num16 = espaiEntreMalos * numObjsFila + 80;
-				Vector3 localScale2 = gameObject8.transform.localScale;
-				float num17;
-				localScale2.x = (num17 = (float)num16);
-				gameObject8.transform.localScale = localScale2;
+				Vector3 localScale2 = inicioZonaObj.transform.localScale;
+				localScale2.x = (float)num16;
+				inicioZonaObj.transform.localScale = localScale2;
 				double num18 = (0.0 - ampladaTrams / 2) + separacio + (double)j * separacio - separacio + 45.0;
-				Vector3 position4 = gameObject8.transform.position;
-				float num19;
-				position4.z = (num19 = (float)num18);
-				gameObject8.transform.position = position4;
+				Vector3 position4 = inicioZonaObj.transform.position;
+				position4.z = (float)num18;
+				inicioZonaObj.transform.position = position4;
 				int y2 = 0;
-				Vector3 position5 = gameObject8.transform.position;
-				float num20;
-				position5.x = (num20 = y2);
-				gameObject8.transform.position = position5;
+				Vector3 position5 = inicioZonaObj.transform.position;
+				position5.x = y2;
+				inicioZonaObj.transform.position = position5;
 				double num21 = num7 + num6;
 				if (RuntimeServices.ToBool(ArrBonusPos[j]))
 				{
-					GameObject gameObject9 = null;
-					gameObject9 = (GameObject)Instantiate(bonus_pb);
+					GameObject bonusObj = (GameObject)Instantiate(bonus_pb);
 					double num22 = (0.0 - ampladaTrams / 2) + separacio + (double)j * separacio - (double)UnityEngine.Random.Range(0, 90);
-					Vector3 position6 = gameObject9.transform.position;
-					float num23;
-					position6.z = (num23 = (float)num22);
-					gameObject9.transform.position = position6;
-					gameObject9.transform.name = "bonus";
+					Vector3 position6 = bonusObj.transform.position;
+					position6.z = (float)num22;
+					bonusObj.transform.position = position6;
+					bonusObj.transform.name = "bonus";
 					int y3 = UnityEngine.Random.Range(-20, 20);
-					Vector3 position7 = gameObject9.transform.position;
-					float num24;
-					position7.x = (num24 = y3);
-					gameObject9.transform.position = position7;
-					gameObject9.transform.parent = gameObject5.transform;
+					Vector3 position7 = bonusObj.transform.position;
+					position7.x = y3;
+					bonusObj.transform.position = position7;
+					bonusObj.transform.parent = fila.transform;
 				}
 				for (int k = 0; k < numObjsFila; k++)
 				{
@@ -203,24 +188,19 @@ public class scenario_Constructor : MonoBehaviour
 					{
 						gameObject10 = (GameObject)Instantiate(obstaclesBuits_pb);
 						gameObject10.transform.name = "paretBuida";
-						Transform transform = null;
-						Transform transform2 = null;
-						transform2 = gameObject10.transform.FindChild("rotar_col_dreta");
-						transform = gameObject10.transform.FindChild("rotar_col_esq");
+						Transform rotarDreta = gameObject10.transform.FindChild("rotar_col_dreta");
+						Transform rotarEsq = gameObject10.transform.FindChild("rotar_col_esq");
 						double num25 = espaiEntreMalos;
-						Vector3 localPosition = transform2.transform.localPosition;
-						float num26;
-						localPosition.x = (num26 = (float)num25);
-						transform2.transform.localPosition = localPosition;
+						Vector3 localPosition = rotarDreta.localPosition;
+						localPosition.x = (float)num25;
+						rotarDreta.localPosition = localPosition;
 						num25 = 0.0 - espaiEntreMalos;
-						Vector3 localPosition2 = transform.transform.localPosition;
-						float num27;
-						localPosition2.x = (num27 = (float)num25);
-						transform.transform.localPosition = localPosition2;
+						Vector3 localPosition2 = rotarEsq.localPosition;
+						localPosition2.x = (float)num25;
+						rotarEsq.localPosition = localPosition2;
 						num25 = (0.0 - ampladaTrams / 2) + separacio + (double)j * separacio + 15.0;
 						Vector3 position8 = gameObject10.transform.position;
-						float num28;
-						position8.z = (num28 = (float)num25);
+						position8.z = (float)num25;
 						gameObject10.transform.position = position8;
 					}
 					else
@@ -230,44 +210,37 @@ public class scenario_Constructor : MonoBehaviour
 						double num31 = Mathf.Round(UnityEngine.Random.Range(0, 4));
 						gameObject10 = (GameObject)Instantiate(obstacles_pb);
 						gameObject10.transform.name = "malo";
-						Transform transform3 = null;
-						transform3 = gameObject10.transform.FindChild("Badplayer");
-						GameObject gameObject11 = null;
-						gameObject11 = (GameObject)transform3.transform.FindChild("player").gameObject;
-						gameObject11.GetComponent<Renderer>().material.color = (Color)arrayColors[(int)num30];
-						gameObject11.GetComponent<Renderer>().material.mainTexture = (Texture)RuntimeServices.Coerce(arrayTatoos[(int)num31], typeof(Texture));
+						Transform badplayer = gameObject10.transform.FindChild("Badplayer");
+						GameObject player = badplayer.FindChild("player").gameObject;
+						player.GetComponent<Renderer>().material.color = (Color)arrayColors[(int)num30];
+						player.GetComponent<Renderer>().material.mainTexture = (Texture)RuntimeServices.Coerce(arrayTatoos[(int)num31], typeof(Texture));
 						double num32 = (0.0 - ampladaTrams / 2) + separacio + (double)j * separacio + num29;
 						Vector3 position9 = gameObject10.transform.position;
-						float num33;
-						position9.z = (num33 = (float)num32);
+						position9.z = (float)num32;
 						gameObject10.transform.position = position9;
 					}
 					double num34 = (0.0 - Mathf.Round((float)(numObjsFila / 2)) * espaiEntreMalos) + (double)l * espaiEntreMalos;
 					Vector3 position10 = gameObject10.transform.position;
-					float num35;
-					position10.x = (num35 = (float)num34);
+					position10.x = (float)num34;
 					gameObject10.transform.position = position10;
 					float y4 = -2.2f;
 					Vector3 position11 = gameObject10.transform.position;
-					float num36;
-					position11.y = (num36 = y4);
+					position11.y = y4;
 					gameObject10.transform.position = position11;
-					gameObject10.transform.parent = gameObject6.transform;
-					gameObject7.transform.parent = gameObject6.transform;
-					gameObject8.transform.parent = gameObject6.transform;
-					gameObject6.transform.name = RuntimeServices.op_Addition("contMoure_", j);
-					gameObject6.transform.parent = gameObject5.transform;
-					gameObject5.transform.name = RuntimeServices.op_Addition("fila_", j);
-					gameObject5.transform.parent = gameObject4.transform;
-					gameObject4.transform.parent = gameObject.transform;
-					num++;
+					gameObject10.transform.parent = contMoure.transform;
+					finZonaObj.transform.parent = contMoure.transform;
+					inicioZonaObj.transform.parent = contMoure.transform;
+					contMoure.transform.name = "contMoure_" + j;
+					contMoure.transform.parent = fila.transform;
+					fila.transform.name = "fila_" + j;
+					fila.transform.parent = modul.transform;
+					modul.transform.parent = scenario.transform;
 				}
 			}
 			double num37 = (double)i * ampladaTrams;
-			Vector3 localPosition3 = gameObject4.transform.localPosition;
-			float num38;
-			localPosition3.z = (num38 = (float)num37);
-			gameObject4.transform.localPosition = localPosition3;
+			Vector3 localPosition3 = modul.transform.localPosition;
+			localPosition3.z = (float)num37;
+			modul.transform.localPosition = localPosition3;
 		}
 	}
 
