@@ -158,44 +158,43 @@ public class MainControl : MonoBehaviour
     public virtual void clicked(string nom)
     {
         string menuName = null;
-        string boton = nom;
-        if (boton == "continuar_bt")
+        if (nom == "continuar_bt")
         {
             menuName = (string) arrPantallas[2];
         }
         else
         {
-            if (boton == "instrucciones_bt")
+            if (nom == "instrucciones_bt")
             {
                 menuName = (string) arrPantallas[1];
             }
             else
             {
-                if (boton == "atrasInstrus_bt")
+                if (nom == "atrasInstrus_bt")
                 {
                     menuName = (string) arrPantallas[0];
                 }
                 else
                 {
-                    if (boton == "atras_bt")
+                    if (nom == "atras_bt")
                     {
                         menuName = (string) arrPantallas[0];
                     }
                     else
                     {
-                        if (boton == "atrasPant_bt")
+                        if (nom == "atrasPant_bt")
                         {
                             menuName = (string) arrPantallas[2];
                         }
                         else
                         {
-                            if (boton == "continuarSelect_bt")
+                            if (nom == "continuarSelect_bt")
                             {
                                 menuName = (string) arrPantallas[3];
                             }
                             else
                             {
-                                if (boton == "continuarIngame_bt")
+                                if (nom == "continuarIngame_bt")
                                 {
                                     menuName = (string) arrPantallas[4];
                                     ((AudioSource) ingameMusic.GetComponent(typeof(AudioSource))).Play();
@@ -254,10 +253,8 @@ public class MainControl : MonoBehaviour
 
     public virtual void textureSelect(string nom)
     {
-        double numero = default(double);
-        GameObject obje = GameObject.Find(nom);
-        numero = ((ClickSimpleEquips) obje.GetComponent(typeof(ClickSimpleEquips))).getNumber();
-        GameObject playerExample = GameObject.Find("player_example");
+        GameObject boto = GameObject.Find(nom);
+        double numero = ((ClickSimpleEquips) boto.GetComponent(typeof(ClickSimpleEquips))).getNumber();
         playerSelected = numero;
         playersMaterial.mainTexture = (Texture) ArrTextures[(int) numero];
         Debug.Log(RuntimeServices.op_Addition("textureSelect ", numero));
@@ -410,13 +407,12 @@ public class MainControl : MonoBehaviour
     public virtual void clickOps(string nom)
     {
         GameObject MenuOps = GameObject.Find("MenuZeroOps");
-        string boton = nom;
-        if (boton == "close_bt")
+        if (nom == "close_bt")
         {
             ((menu0Ops) MenuOps.GetComponent(typeof(menu0Ops))).desactivaOps();
             activeMenuZeroBts();
         }
-        else if (boton == "pantCompOps_bt")
+        else if (nom == "pantCompOps_bt")
         {
             if (Screen.fullScreen)
             {
@@ -425,11 +421,11 @@ public class MainControl : MonoBehaviour
             }
             else Screen.SetResolution(640, 480, true);
         }
-        else if (boton == "sound_bt")
+        else if (nom == "sound_bt")
         {
             gestioSound();
         }
-        else if (boton == "nota_bt")
+        else if (nom == "nota_bt")
         {
             gestioMusic();
         }

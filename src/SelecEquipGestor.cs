@@ -23,8 +23,7 @@ public class SelecEquipGestor : MonoBehaviour
 
     public virtual void clickSelect(string nom)
     {
-        Transform trans = persoBts_cont.transform;
-        IEnumerator iterator = UnityRuntimeServices.GetEnumerator(trans);
+        IEnumerator iterator = UnityRuntimeServices.GetEnumerator(persoBts_cont.transform);
         while (iterator.MoveNext())
         {
             object current = iterator.Current;

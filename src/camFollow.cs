@@ -29,8 +29,7 @@ public class camFollow : MonoBehaviour
 
     public virtual void removeMe()
     {
-        camFollow tempCam = (camFollow)gameObject.GetComponent(typeof(camFollow));
-        Destroy(tempCam);
+        Destroy(gameObject.GetComponent(typeof(camFollow)));
 
     }
 

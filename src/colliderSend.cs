@@ -22,12 +22,12 @@ public  class colliderSend : MonoBehaviour
 
 	public virtual void  OnCollisionEnter ( Collision collision  )
 	{
-		StartCoroutine(((malos_scr)(pareObject.GetComponent("malos_scr"))).collisionReciver(collision,((UnityEngine.Object)gameObject).name));
+		StartCoroutine(((malos_scr)(pareObject.GetComponent("malos_scr"))).collisionReciver(collision,gameObject.name));
 	}
 
 	public virtual void  OnTriggerEnter ( Collider other  )
 	{
-		StartCoroutine(((malos_scr)(pareObject.GetComponent("malos_scr"))).TriggerReciver(other,((UnityEngine.Object)gameObject).name));
+		StartCoroutine(((malos_scr)(pareObject.GetComponent("malos_scr"))).TriggerReciver(other,gameObject.name));
 	}
 
 	public virtual void  Main (  )

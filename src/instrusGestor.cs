@@ -56,30 +56,27 @@ public class instrusGestor : MonoBehaviour
 	public virtual void mostrarFrame(double num)
 	{
 		resetFrames();
-		tk2dSprite spriteCmp = null;
-		GameObject bolita = null;
-		double type0 = num;
-		if (type0 == 1)
+		if (num == 1)
 		{
 			frame1.SetActive(true);
 			((frame1_scr)frame1.GetComponent(typeof(frame1_scr))).Start();
 			fletxaE.SetActive(false);
 		}
-		else if (type0 == 2)
+		else if (num == 2)
 		{
 			frame2.SetActive(true);
 			((frame2_scr)frame2.GetComponent(typeof(frame2_scr))).Start();
 			fletxaD.SetActive(true);
 			fletxaE.SetActive(true);
 		}
-		else if (type0 == 3)
+		else if (num == 3)
 		{
 			frame3.SetActive(true);
 			((frame3_scr)frame3.GetComponent(typeof(frame3_scr))).Start();
 			fletxaD.SetActive(false);
 		}
-		bolita = bolitaCont.transform.FindChild("boleta" + num).gameObject;
-		spriteCmp = (tk2dSprite)bolita.GetComponent(typeof(tk2dSprite));
+		GameObject bolita = bolitaCont.transform.FindChild("boleta" + num).gameObject;
+		tk2dSprite spriteCmp = (tk2dSprite)bolita.GetComponent(typeof(tk2dSprite));
 		spriteCmp.spriteId = spriteCmp.GetSpriteIdByName("boletaActiva");
 	}
 
@@ -90,8 +87,7 @@ public class instrusGestor : MonoBehaviour
 		frame3.SetActive(false);
 		foreach (Transform bolita in bolitaCont.transform)
 		{
-			tk2dSprite spriteCmp = null;
-			spriteCmp = (tk2dSprite)bolita.GetComponent(typeof(tk2dSprite));
+			tk2dSprite spriteCmp = (tk2dSprite)bolita.GetComponent(typeof(tk2dSprite));
 			spriteCmp.spriteId = spriteCmp.GetSpriteIdByName("boletaInactiva");
 		}
 	}

@@ -28,7 +28,7 @@ public class maloLook : MonoBehaviour
 
 	public virtual void removeMe()
 	{
-		Destroy((UnityEngine.Object)(maloLook)gameObject.GetComponent(typeof(maloLook)));
+		Destroy(gameObject.GetComponent(typeof(maloLook)));
 	}
 
 	public virtual void Main()

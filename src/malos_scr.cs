@@ -34,7 +34,6 @@ public class malos_scr : MonoBehaviour
 	
 	public virtual IEnumerator  collisionReciver ( Collision collision , string nom  ){
 		// CUANDO ESTEMOS EN BONUS E COLISIONE COS DOUS VENME CAER PARA UN LADO (O QUE SE QUE CAE)
-		bool bb = true;
 		//################################
 		// SE chocamos o cos malos remata ente pasa
 		//################################
@@ -80,7 +79,7 @@ public class malos_scr : MonoBehaviour
 		}
 		// ####################################### malo celebra que morre o caracteser
 		else{
-			if( collision.gameObject.transform.name == "caracter_cont" && mort == bb){
+			if( collision.gameObject.transform.name == "caracter_cont" && mort){
 				caracterAnim.GetComponent<Animation>().CrossFadeQueued("Celebration");
 				Debug.Log("CEELBRACIO DSDE MALO SCRIPT");
 			}

@@ -106,8 +106,7 @@ public class pantallaGestor : MonoBehaviour
 			i++)
 		{
 			GameObject pantallObj = GameObject.Find(Runtime.RuntimeServices.op_Addition("pantalla", i));
-			tk2dSprite pantallaSp = null;
-			pantallaSp = (tk2dSprite)pantallObj.GetComponent("tk2dSprite");
+			tk2dSprite pantallaSp = (tk2dSprite)pantallObj.GetComponent("tk2dSprite");
 			if (!(i > PantallesJugables))
 			{
 				pantallaSp.spriteId = pantallaSp.GetSpriteIdByName(Runtime.RuntimeServices.op_Addition("pant_", i));
