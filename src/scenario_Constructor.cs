@@ -124,9 +124,8 @@ public class scenario_Constructor : MonoBehaviour
 				Vector3 position2 = finZonaObj.transform.position;
 				position2.z = (float)num13;
 				finZonaObj.transform.position = position2;
-				int y = 0;
 				Vector3 position3 = finZonaObj.transform.position;
-				position3.x = y;
+				position3.x = 0;
 				finZonaObj.transform.position = position3;
 				GameObject inicioZonaObj = (GameObject)Instantiate(iniciozona);
 				inicioZonaObj.transform.name = "iniciozona";
@@ -138,9 +137,8 @@ public class scenario_Constructor : MonoBehaviour
 				Vector3 position4 = inicioZonaObj.transform.position;
 				position4.z = (float)num18;
 				inicioZonaObj.transform.position = position4;
-				int y2 = 0;
 				Vector3 position5 = inicioZonaObj.transform.position;
-				position5.x = y2;
+				position5.x = 0;
 				inicioZonaObj.transform.position = position5;
 				double num21 = num7 + num6;
 				if (RuntimeServices.ToBool(ArrBonusPos[j]))
@@ -223,9 +221,8 @@ public class scenario_Constructor : MonoBehaviour
 					Vector3 position10 = gameObject10.transform.position;
 					position10.x = (float)num34;
 					gameObject10.transform.position = position10;
-					float y4 = -2.2f;
 					Vector3 position11 = gameObject10.transform.position;
-					position11.y = y4;
+					position11.y = -2.2f;
 					gameObject10.transform.position = position11;
 					gameObject10.transform.parent = contMoure.transform;
 					finZonaObj.transform.parent = contMoure.transform;
